@@ -76,6 +76,7 @@ namespace mivaNor
             // default namespace plus file name.
             Stream myStream2 = assembly.GetManifestResourceStream("mivaNor.pit.png");
             PngBitmapDecoder pngDecoder = new PngBitmapDecoder(myStream2, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+            ImageBrush pitLogo = (ImageBrush)((DiffuseMaterial)this.Resources["logoMaterial"]).Brush;
             pitLogo.ImageSource = pngDecoder.Frames[0];
 
             this.Topmost = true;
