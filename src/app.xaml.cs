@@ -16,8 +16,8 @@ namespace mivaNor
             if (e.Args.Length > 0)
             {
                 // Only the first two characters are compared, so forms like "/c:1234" with a
-                // trailing handle still match.
-                switch (e.Args[0].ToLower(System.Globalization.CultureInfo.InvariantCulture).Trim().Substring(0, 2))
+                // trailing handle still match; a shorter argument is padded and ends the app.
+                switch (e.Args[0].ToLower(System.Globalization.CultureInfo.InvariantCulture).Trim().PadRight(2).Substring(0, 2))
                 {
                     case "/c":
                         Settings settings = new Settings();
