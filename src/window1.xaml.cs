@@ -74,8 +74,8 @@ namespace mivaNor
 
             // The logo is read from an embedded resource; the name must match the assembly's
             // default namespace plus file name.
-            Stream myStream2 = assembly.GetManifestResourceStream("mivaNor.pit.png");
-            PngBitmapDecoder pngDecoder = new PngBitmapDecoder(myStream2, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+            Stream logoStream = assembly.GetManifestResourceStream("mivaNor.pit.png");
+            PngBitmapDecoder pngDecoder = new PngBitmapDecoder(logoStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
             ImageBrush pitLogo = (ImageBrush)((DiffuseMaterial)this.Resources["logoMaterial"]).Brush;
             pitLogo.ImageSource = pngDecoder.Frames[0];
 
